@@ -12,10 +12,10 @@ public class CarSelection : MonoBehaviour {
 
 	
 	/// <summary>
-	/// SceneGUI.index must be 0 to 4, and mats needs at least five entries, or the indexing throws.
+	/// SCENE_GUI.index must be 0 to 4, and mats needs at least five entries, or the indexing throws.
 	/// </summary>
 	public virtual void  Start () {
-		index = SceneGUI.index;
+		index = SCENE_GUI.index;
 		playerCar.GetComponent<Renderer>().material = mats[index];
 
 

@@ -11,10 +11,10 @@ public class CarSelection2 : MonoBehaviour {
 
 	
 	/// <summary>
-	/// SceneGUI.index must be 0 to 4, and mats needs at least five entries.
+	/// SCENE_GUI.index must be 0 to 4, and mats needs at least five entries.
 	/// </summary>
 	public virtual void  Start () {
-		index = SceneGUI.index;
+		index = SCENE_GUI.index;
 		playerCar.GetComponent<Renderer>().material = mats[index];
 		
 		

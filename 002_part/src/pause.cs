@@ -21,7 +21,7 @@ public class pause : MonoBehaviour
             GUI.skin = newSkin;
         
         GUI.color = Color.white;
-        if (PauseMenu.gamePaused == false)
+        if (reset.gamePaused == false)
         {
             // About 92% across and 72% down the screen, sized a tenth of each dimension.
             if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 2.38f, Screen.height / 2 + Screen.height / 4.5f,

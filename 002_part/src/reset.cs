@@ -86,7 +86,7 @@ public GUISkin skin;
 		Destroy(mainSound);
 		
 	}
-	private static bool gamePaused=false;
+	public static bool gamePaused=false;
 	
 	// Update is called once per frame
 	void Update () {

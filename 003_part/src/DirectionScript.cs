@@ -104,7 +104,7 @@ public class DirectionScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width/2,Screen.height/2,60,60), aTexture);
 			
 			
-				if (!ExitScript3.gamePaused && GUI.Button (new Rect(Screen.width/2+Screen.width/2.38f,Screen.height/2+Screen.height/12,Screen.width/10,Screen.height/10), resetTexture, ""))
+				if (!reset.gamePaused && GUI.Button (new Rect(Screen.width/2+Screen.width/2.38f,Screen.height/2+Screen.height/12,Screen.width/10,Screen.height/10), resetTexture, ""))
 			{
 					if(resetNow) {
 						resetNow = false;

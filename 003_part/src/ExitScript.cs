@@ -21,8 +21,8 @@ public class ExitScript : MonoBehaviour {
 	
 		// The button is the texture shrunk by 1.8, placed bottom-right and raised 50 pixels. It is
 		// hidden while paused.
-		if (!ExitScript3.gamePaused && GUI.Button (new Rect(Screen.width-pauseTex.width/1.8f,Screen.height-pauseTex.height/1.8f-50,(pauseTex.width/1.8f),(pauseTex.height/1.8f)), pauseTex, ""))
-			pausePressed = true;
+		if (!reset.gamePaused && GUI.Button (new Rect(Screen.width-pauseTex.width/1.8f,Screen.height-pauseTex.height/1.8f-50,(pauseTex.width/1.8f),(pauseTex.height/1.8f)), pauseTex, ""))
+			pause.pausePressed = true;
 		
 	}
 }

@@ -210,13 +210,13 @@ public class Lap2Script : MonoBehaviour
 	{
 		// A lap counts only for the player's body, driving the right way, after more than 1000
 		// units since the last lap, which stops one crossing counting twice.
-		if (other.name == "P_Main_Body" && !DirectionScript.wrongDirection && !(PlayerCar_Script.distanceCovered <= 1000))
+		if (other.name == "P_Main_Body" && !DirectionScript.wrongDirection && !(DirectionScript.distanceCovered <= 1000))
 		{
 			PlayerPosition.lapCount++;
 			PreLapScript.preLapCleared = false;
 			HUDScript.lapCountIncrement = true;
 			// Reset so the next lap needs the full distance again.
-			PlayerCar_Script.distanceCovered = 0;
+			DirectionScript.distanceCovered = 0;
 			// lapCount starts at 1, so reaching 4 means three laps finished and loads GameOver.
 			if (PlayerPosition.lapCount == 4)
 			{
@@ -230,15 +230,15 @@ public class Lap2Script : MonoBehaviour
 		// Opponent laps count on exit, not entry, and have no direction or distance check.
 		if (other.name == "E1_Main_Body")
 		{
-			Opp1AI.lapCount++;
+			Enemy1PositionScript.lapCount++;
 		}
 		if (other.name == "E2_Main_Body")
 		{
-			Opp2AI.lapCount++;
+			Enemy2PositionScript.lapCount++;
 		}
 		if (other.name == "E3_Main_Body")
 		{
-			Opp3AI.lapCount++;
+			Enemy3PositionScript.lapCount++;
 		}
 	}
 

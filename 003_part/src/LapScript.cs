@@ -55,17 +55,17 @@ public class LapScript : MonoBehaviour {
 	//Keep track of the players lap progress and position
 	
 		playerWaypointCount = PlayerPosition.waypointCount;
-		opp1WaypointCount = Opp1AI.waypointCount;
-		opp2WaypointCount = Opp2AI.waypointCount;
-		opp3WaypointCount = Opp3AI.waypointCount;
-		opp4WaypointCount = Opp4AI.waypointCount;
+		opp1WaypointCount = Enemy1PositionScript.waypointCount;
+		opp2WaypointCount = Enemy2PositionScript.waypointCount;
+		opp3WaypointCount = Enemy3PositionScript.waypointCount;
+		opp4WaypointCount = Enemy4PositionScript.waypointCount;
 		
 		
 		playerLapCount = PlayerPosition.lapCount;
-		opp1LapCount = Opp1AI.lapCount;
-		opp2LapCount = Opp2AI.lapCount;
-		opp3LapCount = Opp3AI.lapCount;
-		opp4LapCount = Opp4AI.lapCount;
+		opp1LapCount = Enemy1PositionScript.lapCount;
+		opp2LapCount = Enemy2PositionScript.lapCount;
+		opp3LapCount = Enemy3PositionScript.lapCount;
+		opp4LapCount = Enemy4PositionScript.lapCount;
 		
 		
 		determinePosition ();
@@ -837,23 +837,23 @@ public class LapScript : MonoBehaviour {
     	// The player's lap counts only when the player's collider leaves this trigger while
     	// driving the right way with more than 3000 distance covered. This stops a car from
     	// gaining laps by reversing over the line or crossing it back and forth.
-    	if (other.name == "P_Collider2" && DirectionScript.wrongDirection == false && PlayerCar_Script.distanceCovered > 3000) 
+    	if (other.name == "P_Collider2" && DirectionScript.wrongDirection == false && DirectionScript.distanceCovered > 3000) 
     	{
 	        	// Also clears the pre-lap flag and signals the HUD, then sets distance to zero so
 	        	// the player must cover more than 3000 again before the next lap counts.
 	        	PlayerPosition.lapCount++;
 	        	PreLapScript.preLapCleared =  false; 
 	        	HUDScript.lapCountIncrement = true;
-	        	PlayerCar_Script.distanceCovered = 0;
+	        	DirectionScript.distanceCovered = 0;
         }
         
         // Opponent laps are counted on every exit with no direction or distance check, keyed only
         // on the collider's object name; renaming those objects in the scene stops their laps from
         // counting.
-        if (other.name == "E1_Collider2") Opp1AI.lapCount++;
-        if (other.name == "E2_Collider2") Opp2AI.lapCount++;
-        if (other.name == "E3_Collider2") Opp3AI.lapCount++;
-        if (other.name == "E4_Collider2") Opp4AI.lapCount++;	
+        if (other.name == "E1_Collider2") Enemy1PositionScript.lapCount++;
+        if (other.name == "E2_Collider2") Enemy2PositionScript.lapCount++;
+        if (other.name == "E3_Collider2") Enemy3PositionScript.lapCount++;
+        if (other.name == "E4_Collider2") Enemy4PositionScript.lapCount++;	
 	}
 	
 	/// <summary>

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PlayerPosition : MonoBehaviour {
+
+	/// <summary>
+	/// Static, like the Enemy scripts' counters. The finish-line scripts count lapCount, so this
+	/// script only finds the nearest waypoint.
+	/// </summary>
+	public static int waypointCount;
+	public static int lapCount=1;
+	public Transform[] positionPoints;
+
+	// Update is called once per frame
+	public virtual void Update () {
+    float distance = 200.0f; 
+    Vector3 position = transform.position; 
+    for (int i = 0; i < positionPoints.Length; i++)
+    {
+        float diff = Vector3.Distance(position,positionPoints[i].position);
+        if (!(diff >= distance))
+        {
+            distance = diff;
+            waypointCount = i;
+        }
+    }
+	}
+}
