@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the engine's part: runs a frame's messages on every active object in creation order,
-/// moves time, and builds a level when a script asks for one.
+/// moves time, and builds the level a script asked for when the player calls LoadRequested.
 /// </summary>
 public static class Engine
 {
@@ -38,7 +38,6 @@ public static class Engine
 		Input.keysDown.Clear();
 		Input.keysUp.Clear();
 		Input.touches.Clear();
-		LoadRequested();
 	}
 
 	/// <summary>Builds the level a script asked for, keeping statics, and runs its first frame.</summary>

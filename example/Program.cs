@@ -40,7 +40,7 @@ public static class Program
 		switch (w[0])
 		{
 			case "frame":
-				for (int i = w.Length > 1 ? int.Parse(w[1]) : 1; i > 0; i--) Engine.Frame();
+				for (int i = w.Length > 1 ? int.Parse(w[1]) : 1; i > 0; i--) { Engine.Frame(); Engine.LoadRequested(); }
 				break;
 			case "click":
 				float x, y;

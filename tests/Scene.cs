@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -9,7 +11,7 @@ static class Scene
 {
 	public static void Load(string level, bool five = false)
 	{
-		foreach (GameObject g in GameObject.live.ToList()) Object.Destroy(g);
+		foreach (GameObject g in GameObject.live.ToList()) UnityEngine.Object.Destroy(g);
 		Time.time = 0;
 		Time.timeScale = 1;
 		Screen.width = 1280;
@@ -17,9 +19,23 @@ static class Scene
 		GUI.click = null;
 		Application.levelRequested = null;
 		Input.axes.Clear();
+		Input.keysDown.Clear();
+		Input.touches.Clear();
 		Levels.five = five;
 		Levels.Build(level);
 	}
+
+	/// <summary>What the game prints while the action runs.</summary>
+	public static string Output(Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try { action(); } finally { Console.SetOut(console); }
+		return output.ToString();
+	}
+
+	public static bool Drawn(string text) { return GUI.drawn.Any(d => d.text == text); }
 
 	public static T Get<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
 

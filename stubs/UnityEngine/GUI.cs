@@ -47,6 +47,7 @@ namespace UnityEngine
 	{
 		public string kind, text;
 		public Rect rect;
+		public int fontSize;
 		public override string ToString() { return kind + " " + text + " " + rect; }
 	}
 
@@ -60,11 +61,11 @@ namespace UnityEngine
 		public static GUISkin skin { get { return _skin; } set { _skin = value ?? new GUISkin(); } }
 
 		/// <summary>Records a control; an interactive one answers true when it takes this frame's click.</summary>
-		internal static bool Draw(string kind, Rect r, string text, bool interactive)
+		internal static bool Draw(string kind, Rect r, string text, bool interactive, GUIStyle style = null)
 		{
 			r.x += GUILayout.offset.x;
 			r.y += GUILayout.offset.y;
-			drawn.Add(new Drawn { kind = kind, text = text, rect = r });
+			drawn.Add(new Drawn { kind = kind, text = text, rect = r, fontSize = style != null ? style.fontSize : 0 });
 			if (!interactive || !click.HasValue || !r.Contains(click.Value)) return false;
 			click = null;
 			return true;
@@ -76,7 +77,7 @@ namespace UnityEngine
 		public static bool Button(Rect r, string text) { return Draw("button", r, text, true); }
 		public static void DrawTexture(Rect r, Texture image) { Draw("texture", r, image ? image.name : "", false); }
 		public static void Label(Rect r, string text) { Draw("label", r, text, false); }
-		public static void Label(Rect r, string text, GUIStyle style) { Draw("label", r, text, false); }
+		public static void Label(Rect r, string text, GUIStyle style) { Draw("label", r, text, false, style); }
 	}
 
 	/// <summary>Areas nest and offset the rects inside them; layout controls go in rows 20 px high.</summary>
