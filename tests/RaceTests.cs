@@ -181,19 +181,17 @@ public class RaceTests
 	[Fact]
 	public void A_crossing_the_wrong_way_or_too_soon_counts_no_lap()
 	{
-		Race();
-		DirectionScript.distanceCovered = 1000;
-		GameObject.Find("Finish").SendMessage("OnTriggerEnter", Body("P_Main_Body"));
-		DirectionScript.distanceCovered = 5000;
-		DirectionScript.wrongDirection = true;
-		GameObject.Find("Finish").SendMessage("OnTriggerEnter", Body("P_Main_Body"));
-		Assert.Equal(1, PlayerPosition.lapCount);
-		Race(five: true);
-		DirectionScript.distanceCovered = 3000;
-		GameObject.Find("Finish").SendMessage("OnTriggerExit", Body("P_Collider2"));
-		DirectionScript.distanceCovered = 5000;
-		DirectionScript.wrongDirection = true;
-		GameObject.Find("Finish").SendMessage("OnTriggerExit", Body("P_Collider2"));
-		Assert.Equal(1, PlayerPosition.lapCount);
+		foreach (bool five in new[] { false, true })
+		{
+			Race(five);
+			string crossing = five ? "OnTriggerExit" : "OnTriggerEnter";
+			Collider body = Body(five ? "P_Collider2" : "P_Main_Body");
+			DirectionScript.distanceCovered = five ? 3000 : 1000;
+			GameObject.Find("Finish").SendMessage(crossing, body);
+			DirectionScript.distanceCovered = 5000;
+			DirectionScript.wrongDirection = true;
+			GameObject.Find("Finish").SendMessage(crossing, body);
+			Assert.Equal(1, PlayerPosition.lapCount);
+		}
 	}
 }

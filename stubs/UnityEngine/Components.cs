@@ -61,7 +61,7 @@ namespace UnityEngine
 		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
 	}
 
-	public enum ParticleRenderMode { Billboard, Stretch, SortedBillboard, HorizontalBillboard, VerticalBillboard }
+	public enum ParticleRenderMode { Billboard, HorizontalBillboard, VerticalBillboard }
 
 	public class ParticleRenderer : Renderer
 	{

@@ -74,8 +74,6 @@ namespace UnityEngine
 			Array.Copy(found, typed, found.Length);
 			return (Object[])typed;
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object

@@ -15,8 +15,8 @@ namespace UnityEngine
 		public static int width = 1280, height = 720;
 	}
 
-	public enum KeyCode { None, Escape, Space, R }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape, Space, R }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	public struct Touch
 	{
