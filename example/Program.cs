@@ -108,12 +108,12 @@ public static class Program
 		return typeof(Lap2Script).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name) ?? typeof(GameObject).Assembly.GetType(name);
 	}
 
-	/// <summary>Sets a class's static member, or the member of the first component of that object that has one.</summary>
+	/// <summary>Sets the member of the first component of that object that has one, or else a class's static member.</summary>
 	static void Set(string owner, string member, string value)
 	{
 		Type type = Script(owner);
 		object target = null;
-		if (type == null)
+		if (type == null || GameObject.Find(owner))
 		{
 			target = Find(owner).components.FirstOrDefault(c => c.GetType().GetField(member) != null) ?? throw new ArgumentException("no member " + member);
 			type = target.GetType();
