@@ -49,6 +49,25 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void A_new_race_starts_at_lap_1_with_no_distance_covered()
+	{
+		PlayerPosition.lapCount = 4;
+		Enemy2PositionScript.lapCount = 3;
+		DirectionScript.distanceCovered = 1100;
+		Scene.Load("KhandalaScene4");
+		Engine.Frame();
+		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { PlayerPosition.lapCount, Enemy1PositionScript.lapCount, Enemy2PositionScript.lapCount, Enemy3PositionScript.lapCount });
+		Assert.Equal(0, DirectionScript.distanceCovered);
+		for (int i = 1; i <= 3; i++)
+		{
+			Assert.Null(Application.levelRequested);
+			DirectionScript.distanceCovered = 1001;
+			GameObject.Find("Finish").SendMessage("OnTriggerEnter", Body("P_Main_Body"));
+		}
+		Assert.Equal("GameOver", Application.levelRequested);
+	}
+
+	[Fact]
 	public void Five_car_race_shows_the_standing_and_counts_laps_on_leaving_the_line()
 	{
 		Race(five: true);

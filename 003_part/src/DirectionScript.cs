@@ -19,6 +19,9 @@ public class DirectionScript : MonoBehaviour {
 	public GUISkin newSkin;
 	public Transform[] safePoints;
 	
+	public virtual void Start (){
+		distanceCovered=0;
+	}
 	
 	public virtual void  Update (){
 		// The R key and the on-screen button share the resetNow latch, so either one starts the

@@ -14,6 +14,7 @@ public class Enemy3PositionScript : MonoBehaviour {
 	
 	// Use this for initialization
 	 public virtual void Start () {
+		lapCount=1;
 	}
 	
 	// Update is called once per frame
