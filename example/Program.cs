@@ -122,7 +122,7 @@ public static class Program
 		f.SetValue(target, Convert.ChangeType(value, f.FieldType, inv));
 	}
 
-	/// <summary>An object's place, yaw, material and its scripts' public values; or a class's public statics.</summary>
+	/// <summary>An object's place, yaw, material, its scripts' and engine components' public values; or a class's public statics.</summary>
 	static void Show(string name)
 	{
 		Type type = Script(name);
@@ -137,6 +137,9 @@ public static class Program
 		foreach (MonoBehaviour c in g.components.OfType<MonoBehaviour>())
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
 				Console.WriteLine("  " + c.GetType().Name + "." + f.Name + " = " + Value(f.GetValue(f.IsStatic ? null : c)));
+		foreach (Component c in g.components.Where(c => !(c is MonoBehaviour || c is Transform)))
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.DeclaringType != typeof(Component)))
+				Console.WriteLine("  " + c.GetType().Name + "." + f.Name + " = " + Value(f.GetValue(c)));
 	}
 
 	static string Value(object v)

@@ -42,13 +42,13 @@ namespace UnityEngine
 		public GUIStyleState normal = new GUIStyleState();
 	}
 
-	/// <summary>A control drawn in the last frame: its kind, screen rect and texture name or text.</summary>
+	/// <summary>A control drawn in the last frame: its kind, screen rect, texture name or text, and its style's font size.</summary>
 	public struct Drawn
 	{
 		public string kind, text;
 		public Rect rect;
 		public int fontSize;
-		public override string ToString() { return kind + " " + text + " " + rect; }
+		public override string ToString() { return kind + " " + text + " " + rect + (fontSize > 0 ? " size " + fontSize : ""); }
 	}
 
 	public static class GUI
