@@ -154,6 +154,20 @@ public class RaceTests
 		car.SendMessage("Update");
 		Assert.Equal(GameObject.Find("WP0").transform.position, car.transform.position);
 		Input.keysDown.Clear();
+
+		Race();
+		Time.time = 1;
+		car.transform.position = new Vector3(0, 0.5f, 1000);
+		car.SendMessage("Update");
+		Assert.False(DirectionScript.wrongDirection);
+		car.transform.position = new Vector3(0, 0.5f, 335);
+		Input.keysDown.Add("r");
+		car.SendMessage("Update");
+		Assert.Equal(new Vector3(0, 0.5f, 335), car.transform.position);
+		car.transform.position = new Vector3(0, 0.5f, 150);
+		car.SendMessage("Update");
+		Assert.Equal(GameObject.Find("WP0").transform.position, car.transform.position);
+		Input.keysDown.Clear();
 	}
 
 	[Fact]

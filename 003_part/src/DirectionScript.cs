@@ -56,7 +56,8 @@ public class DirectionScript : MonoBehaviour {
 		}
 		
 		Transform closest = null; 
-    // Only safe points nearer than 200 units count. If none is that close, closest stays null.
+    // Only safe points nearer than 200 units count. If none is that close, closest stays null
+    // and the direction check is skipped.
     float distance = 200.0f; 
     Vector3 position = transform.position; 
     foreach (Transform t in safePoints)
@@ -68,6 +69,8 @@ public class DirectionScript : MonoBehaviour {
             closest = t;  
         }
     }
+		if (closest == null)
+			return;
 		// The angle is 0 to 180 and truncated to int, so 89.9 degrees becomes 89 and still counts
 		// as the right way.
 		int angleDifference=(int)Vector3.Angle(closest.transform.forward,transform.forward);
@@ -80,7 +83,8 @@ public class DirectionScript : MonoBehaviour {
 	
 	public virtual void ResetCar (){
 		Transform closest = null; 
-    // This radius is tighter than Update's 200, so a reset needs a safe point within 150 units.
+    // This radius is tighter than Update's 200, so a reset needs a safe point within 150 units;
+    // with none, the car stays where it is and the latch is left open for another try.
     float distance = 150.0f; 
     Vector3 position = transform.position; 
     foreach (Transform t in safePoints)
@@ -91,6 +95,10 @@ public class DirectionScript : MonoBehaviour {
             distance = diff;
             closest = t;  
         }
+    }
+    if (closest == null){
+    	resetNow=true;
+    	return;
     }
     transform.position=closest.position;
     transform.rotation=closest.rotation;

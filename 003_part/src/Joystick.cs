@@ -23,6 +23,8 @@ public class Joystick : MonoBehaviour
 
 	private int touchIndex;
 
+	private int fingerId;
+
 	private Joystick[] otherJoysticks;
 
 	/// <summary>
@@ -153,14 +155,28 @@ public class Joystick : MonoBehaviour
 				if (this.gui.HitTest(touch.position))
 				{
 					this.touchIndex = i;
+					this.fingerId = touch.fingerId;
 					for (int j = 0; j < this.otherJoysticks.Length; j++)
 					{
 						if (this.otherJoysticks[j] != this)
 						{
-							this.otherJoysticks[j].TouchTaken(this.touchIndex);
+							this.otherJoysticks[j].TouchTaken(this.fingerId);
 						}
 					}
 					break;
+				}
+			}
+		}
+		// Touches listed before the stick's finger shift down when they end, so the index is found
+		// again by the finger's id; a finger no longer listed leaves it at touchCount.
+		if (this.touchIndex != -1)
+		{
+			this.touchIndex = Input.touchCount;
+			for (int k = 0; k < Input.touchCount; k++)
+			{
+				if (Input.GetTouch(k).fingerId == this.fingerId)
+				{
+					this.touchIndex = k;
 				}
 			}
 		}
@@ -218,11 +234,11 @@ public class Joystick : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Called when another joystick claims takenTouchIndex; gives it up and returns to rest.
+	/// Called when another joystick claims the finger takenFingerId; gives it up and returns to rest.
 	/// </summary>
-	public virtual void TouchTaken(int takenTouchIndex)
+	public virtual void TouchTaken(int takenFingerId)
 	{
-		if (this.touchIndex == takenTouchIndex)
+		if (this.touchIndex != -1 && this.fingerId == takenFingerId)
 		{
 			this.touchIndex = -1;
 			Rect pixelInset = this.gui.pixelInset;
