@@ -79,11 +79,11 @@ public class GAME_OVER : MonoBehaviour {
 
 			//Banner Ad
 			///////LEFT/////////////
-			if (GUI.Button (new Rect(Screen.width / 2 + 25, Screen.height - (float)facebookTexture.height - 17, (float)pocketChangeTexture.width / (float)1.2, pocketChangeTexture.height ), pocketChangeTexture, "")) {
+			if (GUI.Button (new Rect(Screen.width / 2 + 25, Screen.height - facebookTexture.height - 17, pocketChangeTexture.width / 1.2f, pocketChangeTexture.height ), pocketChangeTexture, "")) {
 				Application.OpenURL ("http://play.google.com/store/apps/details?id=com.sollevan.cardriftrace");
 			}
 			/////////RIGHT///////////
-			if (GUI.Button (new Rect(Screen.width / 2 + 45 + (facebookTexture.width * 1) - 13, Screen.height - (float)facebookTexture.height - 15, (float)hyzapTexture.width / (float)1.5, (float)hyzapTexture.height / (float)1.5), hyzapTexture, "")) {
+			if (GUI.Button (new Rect(Screen.width / 2 + 45 + (facebookTexture.width * 1) - 13, Screen.height - facebookTexture.height - 15, hyzapTexture.width / 1.5f, hyzapTexture.height / 1.5f), hyzapTexture, "")) {
 				Application.OpenURL ("https://play.google.com/store/search?q=sollevan&c=apps");
 			}
 		}

@@ -71,7 +71,7 @@ public class Joystick : MonoBehaviour
 			// 1.5 widths and the stick is mirrored about x=480 with y doubled.
 			if (Screen.width == 960 || Screen.width == 640)
 			{
-				offset = (int)((float)offset - this.gui.pixelInset.width * 1.5f);
+				offset = (int)(offset - this.gui.pixelInset.width * 1.5f);
 				Rect pixelInset = this.gui.pixelInset;
 				pixelInset.x = this.gui.pixelInset.x + (480f - this.gui.pixelInset.x - this.gui.pixelInset.width);
 				this.gui.pixelInset = pixelInset;
@@ -94,7 +94,7 @@ public class Joystick : MonoBehaviour
 				}
 				GUITexture texture = (GUITexture)obj;
 				Rect inset = texture.pixelInset;
-				inset.x = texture.pixelInset.x + (float)offset;
+				inset.x = texture.pixelInset.x + offset;
 				texture.pixelInset = inset;
 				UnityRuntimeServices.Update(enumerator, texture);
 			}

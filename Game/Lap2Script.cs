@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Race overlay: ranks player against three opponents, counts player laps and ends the race after
@@ -100,7 +99,7 @@ public class Lap2Script : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GUITexture lapTexture = (GUITexture)UnityEngine.Object.Instantiate(this.lap1);
+		UnityEngine.Object.Instantiate(this.lap1);
 	}
 
 	public virtual void Update()
@@ -252,14 +251,14 @@ public class Lap2Script : MonoBehaviour
 		GUI.color = Color.white;
 		// Icons sit in a column starting at half width plus width/2.65; rows step down by
 		// fractions of screen height.
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.65f, (float)Screen.height / 9.5f, (float)(Screen.width / 8), (float)(Screen.height / 18)), this.position);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.65f, (float)Screen.height / 6.3f, (float)(Screen.width / 8), (float)(Screen.height / 18)), this.positionTex2);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.65f, (float)Screen.height / 4.5f, (float)(Screen.width / 8), (float)(Screen.height / 18)), this.laps);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.65f, (float)Screen.height / 3.6f, (float)(Screen.width / 8), (float)(Screen.height / 18)), this.positionTex2);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.65f, (float)Screen.height / 2.9f, (float)(Screen.width / 8), (float)(Screen.height / 18)), this.gear);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.65f, (float)Screen.height / 2.45f, (float)(Screen.width / 8), (float)(Screen.height / 18)), this.positionTex2);
-		GUI.Label(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.45f, (float)Screen.height / 6.25f, (float)(Screen.width / 12), (float)(Screen.height / 8)), Lap2Script.posText, this.style);
+		GUI.DrawTexture(new Rect((Screen.width / 2) + Screen.width / 2.65f, Screen.height / 9.5f, Screen.width / 8, Screen.height / 18), this.position);
+		GUI.DrawTexture(new Rect((Screen.width / 2) + Screen.width / 2.65f, Screen.height / 6.3f, Screen.width / 8, Screen.height / 18), this.positionTex2);
+		GUI.DrawTexture(new Rect((Screen.width / 2) + Screen.width / 2.65f, Screen.height / 4.5f, Screen.width / 8, Screen.height / 18), this.laps);
+		GUI.DrawTexture(new Rect((Screen.width / 2) + Screen.width / 2.65f, Screen.height / 3.6f, Screen.width / 8, Screen.height / 18), this.positionTex2);
+		GUI.DrawTexture(new Rect((Screen.width / 2) + Screen.width / 2.65f, Screen.height / 2.9f, Screen.width / 8, Screen.height / 18), this.gear);
+		GUI.DrawTexture(new Rect((Screen.width / 2) + Screen.width / 2.65f, Screen.height / 2.45f, Screen.width / 8, Screen.height / 18), this.positionTex2);
+		GUI.Label(new Rect((Screen.width / 2) + Screen.width / 2.45f, Screen.height / 6.25f, Screen.width / 12, Screen.height / 8), Lap2Script.posText, this.style);
 		// Shows lapCount over the three-lap total.
-		GUI.Label(new Rect((float)(Screen.width / 2) + (float)Screen.width / 2.35f, (float)Screen.height / 3.5f, (float)(Screen.width / 12), (float)(Screen.height / 8)), PlayerPosition.lapCount + " / 3", this.style);
+		GUI.Label(new Rect((Screen.width / 2) + Screen.width / 2.35f, Screen.height / 3.5f, Screen.width / 12, Screen.height / 8), PlayerPosition.lapCount + " / 3", this.style);
 	}
 }

@@ -206,7 +206,7 @@ public class MAIN_MENU : MonoBehaviour {
 	void StartGame()
 	{
 		// Drawn as a plain texture, so it does not respond to clicks.
-		GUI.DrawTexture( new Rect(15, Screen.height - goProTexture.height + 5, (float)goProTexture.width / (float)1.2, (float)goProTexture.height / (float)1.2), goProTexture );
+		GUI.DrawTexture( new Rect(15, Screen.height - goProTexture.height + 5, goProTexture.width / 1.2f, goProTexture.height / 1.2f), goProTexture );
 		
 		// Sizes scale with the screen. At 1280x720 this button sits at x 106, y about 342.9, with
 		// a size of about 474x72.
@@ -244,12 +244,12 @@ public class MAIN_MENU : MonoBehaviour {
 
 		//Banner Ad
 		///////RIGHT/////////////
-		if (GUI.Button (new Rect(Screen.width / 2 + 45 + (facebookTexture.width * 5) - 50, Screen.height - (float)facebookTexture.height - 10, (float)hyzapTexture.width / (float)1.5, (float)hyzapTexture.height / (float)1.5), hyzapTexture, "")) {
+		if (GUI.Button (new Rect(Screen.width / 2 + 45 + (facebookTexture.width * 5) - 50, Screen.height - facebookTexture.height - 10, hyzapTexture.width / 1.5f, hyzapTexture.height / 1.5f), hyzapTexture, "")) {
 		}
 		
 		// Positioned using facebookTexture, so that texture must be assigned even though it is not
 		// drawn here.
-		if (GUI.Button (new Rect(Screen.width / 2 + 45 + facebookTexture.width - 13, Screen.height - (float)facebookTexture.height - 5, (float)vicGames.width / (float)1.5, (float)vicGames.height / (float)1.5), vicGames, "")) {
+		if (GUI.Button (new Rect(Screen.width / 2 + 45 + facebookTexture.width - 13, Screen.height - facebookTexture.height - 5, vicGames.width / 1.5f, vicGames.height / 1.5f), vicGames, "")) {
 			currentPage = Page.MoreGames;
 		}
 

@@ -122,7 +122,7 @@ public Texture loadingScreen;
 			
 			for (var i = 0; i < mat.passCount; ++i) {
 				mat.SetPass(i);
-				GL.Begin(1);
+				GL.Begin(GL.LINES);
 				// Pixel matrix: column x is plotted at a height equal to the fps value.
 				for (var x=0; x<fpsArray.Length; ++x) {
 					GL.Vertex3 (x,fpsArray[x],gldepth);

@@ -19,6 +19,5 @@ public class testScript : UnityEngine.MonoBehaviour
 	}
 	public virtual void moveForward()
 	{
-		UnityEngine.GameObject go = null;
 	}
 }
