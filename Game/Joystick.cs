@@ -72,12 +72,12 @@ public class Joystick : MonoBehaviour
 			if (Screen.width == 960 || Screen.width == 640)
 			{
 				offset = (int)(offset - this.gui.pixelInset.width * 1.5f);
-				Rect pixelInset = this.gui.pixelInset;
-				pixelInset.x = this.gui.pixelInset.x + (480f - this.gui.pixelInset.x - this.gui.pixelInset.width);
-				this.gui.pixelInset = pixelInset;
-				Rect pixelInset2 = this.gui.pixelInset;
-				pixelInset2.y = this.gui.pixelInset.y + this.gui.pixelInset.y;
-				this.gui.pixelInset = pixelInset2;
+				Rect xInset = this.gui.pixelInset;
+				xInset.x = this.gui.pixelInset.x + (480f - this.gui.pixelInset.x - this.gui.pixelInset.width);
+				this.gui.pixelInset = xInset;
+				Rect yInset = this.gui.pixelInset;
+				yInset.y = this.gui.pixelInset.y + this.gui.pixelInset.y;
+				this.gui.pixelInset = yInset;
 			}
 			// The offset is applied to every child GUITexture, including this one, so the parts
 			// stay aligned.
@@ -101,12 +101,12 @@ public class Joystick : MonoBehaviour
 		}
 		else if (Screen.width == 960 || Screen.width == 640)
 		{
-			Rect pixelInset4 = this.gui.pixelInset;
-			pixelInset4.x = this.gui.pixelInset.x + this.gui.pixelInset.x;
-			this.gui.pixelInset = pixelInset4;
-			Rect pixelInset5 = this.gui.pixelInset;
-			pixelInset5.y = this.gui.pixelInset.y + this.gui.pixelInset.y;
-			this.gui.pixelInset = pixelInset5;
+			Rect xInset = this.gui.pixelInset;
+			xInset.x = this.gui.pixelInset.x + this.gui.pixelInset.x;
+			this.gui.pixelInset = xInset;
+			Rect yInset = this.gui.pixelInset;
+			yInset.y = this.gui.pixelInset.y + this.gui.pixelInset.y;
+			this.gui.pixelInset = yInset;
 		}
 		// Size scale runs after all position changes; for example a 64 px inset becomes 128 px on
 		// a 960 wide screen.
@@ -116,10 +116,10 @@ public class Joystick : MonoBehaviour
 			scale = 2f;
 		}
 		components = base.GetComponentsInChildren(typeof(GUITexture));
-		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(components);
-		while (enumerator2.MoveNext())
+		IEnumerator scaleEnumerator = UnityRuntimeServices.GetEnumerator(components);
+		while (scaleEnumerator.MoveNext())
 		{
-			object obj = enumerator2.Current;
+			object obj = scaleEnumerator.Current;
 			if (!(obj is GUITexture))
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(GUITexture));
@@ -128,11 +128,11 @@ public class Joystick : MonoBehaviour
 			Rect widthInset = texture.pixelInset;
 			widthInset.width = texture.pixelInset.width * scale;
 			texture.pixelInset = widthInset;
-			UnityRuntimeServices.Update(enumerator2, texture);
+			UnityRuntimeServices.Update(scaleEnumerator, texture);
 			Rect heightInset = texture.pixelInset;
 			heightInset.height = texture.pixelInset.height * scale;
 			texture.pixelInset = heightInset;
-			UnityRuntimeServices.Update(enumerator2, texture);
+			UnityRuntimeServices.Update(scaleEnumerator, texture);
 		}
 		// Rest position and centre are captured after scaling, so GetAxis and drag clamping use
 		// final screen coordinates.
@@ -205,18 +205,18 @@ public class Joystick : MonoBehaviour
 				if (touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
 				{
 					this.touchIndex = -1;
-					Rect pixelInset2 = this.gui.pixelInset;
-					pixelInset2.y = this.startingPosition.y;
-					this.gui.pixelInset = pixelInset2;
+					Rect pixelInset = this.gui.pixelInset;
+					pixelInset.y = this.startingPosition.y;
+					this.gui.pixelInset = pixelInset;
 				}
 			}
 		}
 		else
 		{
 			this.touchIndex = -1;
-			Rect pixelInset3 = this.gui.pixelInset;
-			pixelInset3.y = this.startingPosition.y;
-			this.gui.pixelInset = pixelInset3;
+			Rect pixelInset = this.gui.pixelInset;
+			pixelInset.y = this.startingPosition.y;
+			this.gui.pixelInset = pixelInset;
 		}
 	}
 
@@ -241,12 +241,12 @@ public class Joystick : MonoBehaviour
 		if (this.touchIndex != -1 && this.fingerId == takenFingerId)
 		{
 			this.touchIndex = -1;
-			Rect pixelInset = this.gui.pixelInset;
-			pixelInset.x = this.startingPosition.x;
-			this.gui.pixelInset = pixelInset;
-			Rect pixelInset2 = this.gui.pixelInset;
-			pixelInset2.y = this.startingPosition.y;
-			this.gui.pixelInset = pixelInset2;
+			Rect xInset = this.gui.pixelInset;
+			xInset.x = this.startingPosition.x;
+			this.gui.pixelInset = xInset;
+			Rect yInset = this.gui.pixelInset;
+			yInset.y = this.startingPosition.y;
+			this.gui.pixelInset = yInset;
 		}
 	}
 }
