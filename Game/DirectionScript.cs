@@ -63,7 +63,7 @@ public class DirectionScript : MonoBehaviour {
     foreach (Transform t in safePoints)
     {
         float diff = Vector3.Distance(position,t.position);
-        if (!(diff >= distance))
+        if (diff < distance)
         {
             distance = diff;
             closest = t;  
@@ -90,7 +90,7 @@ public class DirectionScript : MonoBehaviour {
     foreach (Transform t in safePoints)
     {
         float diff = Vector3.Distance(position,t.position);
-        if (!(diff >= distance))
+        if (diff < distance)
         {
             distance = diff;
             closest = t;  

@@ -25,7 +25,7 @@ public class Enemy2PositionScript : MonoBehaviour {
     {
         Transform t = positionPoints[i];
         float diff = Vector3.Distance(position,t.position);
-        if (!(diff >= distance))
+        if (diff < distance)
         {
             distance = diff;
             waypointCount = i;

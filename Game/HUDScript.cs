@@ -45,7 +45,7 @@ public class HUDScript : MonoBehaviour {
 			// finished lap seeds it here and also sets timeTaken.
 			if (lapCount == 2)
 			{
-				if (!(previousLapTime <= bestLapTime))
+				if (previousLapTime > bestLapTime)
 				{ bestLapTime = previousLapTime; timeTaken = previousLapTime;}
 					
 			}

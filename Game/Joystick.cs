@@ -225,7 +225,7 @@ public class Joystick : MonoBehaviour
 		Vector3 vector = new Vector3(this.gui.pixelInset.x, this.gui.pixelInset.y, 0f) - (Vector3)this.startingPosition;
 		// Offsets shorter than deadZoneRadius read as zero; otherwise dividing by radius gives
 		// roughly -1..1 per axis.
-		return (!(vector.magnitude >= this.deadZoneRadius)) ? Vector3.zero : (vector / this.radius);
+		return (vector.magnitude < this.deadZoneRadius) ? Vector3.zero : (vector / this.radius);
 	}
 
 	public virtual bool ContainsPosition(Vector2 touchPosition)

@@ -209,7 +209,7 @@ public class Lap2Script : MonoBehaviour
 	{
 		// A lap counts only for the player's body, driving the right way, after more than 1000
 		// units since the last lap, which stops one crossing counting twice.
-		if (other.name == "P_Main_Body" && !DirectionScript.wrongDirection && !(DirectionScript.distanceCovered <= 1000))
+		if (other.name == "P_Main_Body" && !DirectionScript.wrongDirection && DirectionScript.distanceCovered > 1000)
 		{
 			PlayerPosition.lapCount++;
 			PreLapScript.preLapCleared = false;

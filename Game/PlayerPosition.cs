@@ -23,7 +23,7 @@ public class PlayerPosition : MonoBehaviour {
     for (int i = 0; i < positionPoints.Length; i++)
     {
         float diff = Vector3.Distance(position,positionPoints[i].position);
-        if (!(diff >= distance))
+        if (diff < distance)
         {
             distance = diff;
             waypointCount = i;

@@ -40,7 +40,7 @@ public class Player_CameraRelative : UnityEngine.MonoBehaviour
 			move += new UnityEngine.Vector3( UnityEngine.Input.GetAxisRaw( "Horizontal" ), UnityEngine.Input.GetAxisRaw( "Vertical" ), 0 );
 		// Joystick and keyboard add up, so the length is capped at 1. Example: (1,1) becomes about
 		// (0.71,0.71).
-		if (!(move.sqrMagnitude <= 1))
+		if (move.sqrMagnitude > 1)
 			move.Normalize();
 		rb.AddForce( move.y * forward * (!onGround ? airSpeed : groundSpeed) );
 		rb.AddForce( move.x * right * (!onGround ? airSpeed : groundSpeed) );
@@ -74,7 +74,7 @@ public class Player_CameraRelative : UnityEngine.MonoBehaviour
 	{
 		// Only the first contact counts; surfaces under 40 degrees from up are ground.
 		float angle = UnityEngine.Vector3.Angle( collision.contacts[0].normal, UnityEngine.Vector3.up );
-		if (!(angle >= 40f)) {
+		if (angle < 40f) {
 			onGround = true;
 			rb.drag = onGroundDrag;
 		}
@@ -82,7 +82,7 @@ public class Player_CameraRelative : UnityEngine.MonoBehaviour
 	public virtual void OnCollisionStay( UnityEngine.Collision collision )
 	{
 		float angle = UnityEngine.Vector3.Angle( collision.contacts[0].normal, UnityEngine.Vector3.up );
-		if (!(angle >= 40f)) {
+		if (angle < 40f) {
 			onGround = true;
 			rb.drag = onGroundDrag;
 		}

@@ -27,7 +27,7 @@ public class WheelAlignment_Script : MonoBehaviour {
 		CorrespondingCollider.GetGroundHit(out GroundHit);
 		// This spawns a new instance on every frame the slip magnitude exceeds 2. Nothing is
 		// spawned when no prefab is assigned.
-		if (!(Mathf.Abs(GroundHit.sidewaysSlip) <= 2.0F) && SlipPrefab)
+		if (Mathf.Abs(GroundHit.sidewaysSlip) > 2.0F && SlipPrefab)
 			Object.Instantiate(SlipPrefab, GroundHit.point, Quaternion.identity);
 	}
 }
