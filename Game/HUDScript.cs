@@ -101,20 +101,20 @@ public class HUDScript : MonoBehaviour {
 
 
 		// Reads 0:0:0 until a first lap is recorded.
-		int ms2 = (int)(Mathf.Floor(bestLapTime * 100) % 100);
+		int bestMs = (int)(Mathf.Floor(bestLapTime * 100) % 100);
 
 		// gets seconds
-		int seconds2 = (int)Mathf.Floor(bestLapTime);
+		int bestSeconds = (int)Mathf.Floor(bestLapTime);
 		
 		// converts seconds to minutes
-		int minutes2 = seconds2 / 60;
+		int bestMinutes = bestSeconds / 60;
 		
 		// formats seconds 
-		seconds2 %= 60;
+		bestSeconds %= 60;
 
 		// No zero padding, so 83.456 s shows as "1:23:45" and 62.5 s as "1:2:50".
 		GUI.Label(new Rect(Screen.width/36, Screen.height/5.55f, Screen.width/7.6f, Screen.height/18), minutes+":"+seconds+":"+ms,style);
-		GUI.Label(new Rect(Screen.width/36, Screen.height/3.35f, Screen.width/8, Screen.height/18), minutes2+":"+seconds2+":"+ms2,style);
+		GUI.Label(new Rect(Screen.width/36, Screen.height/3.35f, Screen.width/8, Screen.height/18), bestMinutes+":"+bestSeconds+":"+bestMs,style);
 	
 	}
 }
